@@ -5,9 +5,9 @@ namespace ProcessKill
         public static long Factorial(int n)
         {
             // Out-of-range inputs are signalled with negative values: -1 for negative n, -2 above
-            // 256.
+            // 20.
             if (n < 0) return -1;
-            else if (n > 256) return -2;
+            else if (n > 20) return -2;
             else if (n == 0) return 1;
             else
             {
