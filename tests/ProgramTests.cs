@@ -33,9 +33,8 @@ namespace ProcessKill.Tests
             string first = UniqueName(), second = UniqueName();
             File.Copy("/bin/sleep", Path.Combine(dir, first));
             File.Copy("/bin/sleep", Path.Combine(dir, second));
-            var started = new[] { (first, Process.Start(Path.Combine(dir, first), "60")),
-                (first, Process.Start(Path.Combine(dir, first), "60")),
-                (second, Process.Start(Path.Combine(dir, second), "60")) };
+            Process Start(string name) => Process.Start(Path.Combine(dir, name), "60");
+            var started = new[] { (first, Start(first)), (first, Start(first)), (second, Start(second)) };
             try
             {
                 var (code, output) = RunMain(first, second);
