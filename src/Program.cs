@@ -35,6 +35,7 @@ namespace ProcessKill
                         processId = processList[j].Id;
                         processList[j].Kill();
                         Console.WriteLine("The {0} process with ID {1} is killed.", args[i], processId);
+                        processList[j].Dispose();
                         killed = true;
                     }
                 }
